@@ -465,9 +465,8 @@ namespace TextTo3D.Actor
             }
 
             // The shape and warp lists exclude each other, and picking from either one clears
-            // "None". The id tested here is not the id Init used to find textXformShape, so
-            // clearing of the warp list depends on the sender's id matching this string.
-            if (sender.Id == "IDC_TextTransformShapeList")
+            // "None".
+            if (sender.Id == "IDC_TextTransformFollowPathList")
             {
                 textXformWarp.SelectedIndex = -1;
             }
