@@ -92,7 +92,7 @@ namespace TextTo3D
                 {
                     // Created lazily, on the first use, with the framework set up in the
                     // constructor.
-                    nativeEngine = new AppModule.NativeEngine((AppModule.IResSiteCli)(Instance.FrameEngine.ControlEngine.Framework as Framework));
+                    nativeEngine = new AppModule.NativeEngine(Instance.FrameEngine.ControlEngine.Framework as Framework);
                 }
                 return nativeEngine;
             }

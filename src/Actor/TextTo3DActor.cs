@@ -285,7 +285,7 @@ namespace TextTo3D.Actor
         {
             //////////////////////////////////////////////////////////////////
             // 1. Input text
-            string contentStr = contentText.Text.ToString();
+            string contentStr = contentText.Text;
             // Empty text sends nothing, so the engine keeps its previous model.
             if (0 == contentStr.Length)
             {
@@ -373,7 +373,7 @@ namespace TextTo3D.Actor
                 return false;
             }
 
-            sender.IsChecked = (bool?)(!sender.IsChecked);
+            sender.IsChecked = !sender.IsChecked;
             return base.OnRun(args);
         }
     }
@@ -439,7 +439,7 @@ namespace TextTo3D.Actor
                 return false;
             }
 
-            double text = (double)sender.Value;
+            double text = sender.Value;
             if (textDepth.Value != text)
             {
                 textDepth.Value = text;
@@ -510,7 +510,7 @@ namespace TextTo3D.Actor
                 return false;
             }
 
-            double text = (double)sender.Value;
+            double text = sender.Value;
             if (horizontalPadding.Value != text)
             {
                 horizontalPadding.Value = text;
@@ -534,7 +534,7 @@ namespace TextTo3D.Actor
                 return false;
             }
 
-            double text = (double)sender.Value;
+            double text = sender.Value;
             if (verticalPadding.Value != text)
             {
                 verticalPadding.Value = text;
@@ -558,7 +558,7 @@ namespace TextTo3D.Actor
                 return false;
             }
 
-            double text = (double)sender.Value;
+            double text = sender.Value;
             if (panelDepth.Value != text)
             {
                 panelDepth.Value = text;
