@@ -388,20 +388,20 @@ namespace TextTo3D.Actor
         protected override bool OnRun(RunEventArgs args)
         {
             // The sender has to be both an editable text and a Combo. Otherwise nothing is sent.
-            ITextEditable sender1 = args.Sender as ITextEditable;
-            Combo sender2 = args.Sender as Combo;
+            ITextEditable textSender = args.Sender as ITextEditable;
+            Combo comboSender = args.Sender as Combo;
 
-            if (null == sender1 || null == sender2)
+            if (null == textSender || null == comboSender)
             {
                 return false;
             }
 
-            string content = sender2.GetSelectedItem().ToString();
+            string content = comboSender.GetSelectedItem().ToString();
             // Copies the chosen item into the edit text only when they differ, so no extra write
             // happens when they already match.
-            if (sender2.EditingText != content)
+            if (comboSender.EditingText != content)
             {
-                sender1.Text = content;
+                textSender.Text = content;
             }
 
             return base.OnRun(args);
@@ -439,15 +439,15 @@ namespace TextTo3D.Actor
                 return false;
             }
 
-            double text = sender.Value;
-            if (textDepth.Value != text)
+            double value = sender.Value;
+            if (textDepth.Value != value)
             {
-                textDepth.Value = text;
+                textDepth.Value = value;
             }
 
-            if (textDepthSlider.Value != text)
+            if (textDepthSlider.Value != value)
             {
-                textDepthSlider.Value = text;
+                textDepthSlider.Value = value;
             }
 
             return base.OnRun(args);
@@ -510,14 +510,14 @@ namespace TextTo3D.Actor
                 return false;
             }
 
-            double text = sender.Value;
-            if (horizontalPadding.Value != text)
+            double value = sender.Value;
+            if (horizontalPadding.Value != value)
             {
-                horizontalPadding.Value = text;
+                horizontalPadding.Value = value;
             }
-            if (horizontalPaddingSlider.Value != text)
+            if (horizontalPaddingSlider.Value != value)
             {
-                horizontalPaddingSlider.Value = text;
+                horizontalPaddingSlider.Value = value;
             }
 
             return base.OnRun(args);
@@ -534,14 +534,14 @@ namespace TextTo3D.Actor
                 return false;
             }
 
-            double text = sender.Value;
-            if (verticalPadding.Value != text)
+            double value = sender.Value;
+            if (verticalPadding.Value != value)
             {
-                verticalPadding.Value = text;
+                verticalPadding.Value = value;
             }
-            if (verticalPaddingSlider.Value != text)
+            if (verticalPaddingSlider.Value != value)
             {
-                verticalPaddingSlider.Value = text;
+                verticalPaddingSlider.Value = value;
             }
 
             return base.OnRun(args);
@@ -558,14 +558,14 @@ namespace TextTo3D.Actor
                 return false;
             }
 
-            double text = sender.Value;
-            if (panelDepth.Value != text)
+            double value = sender.Value;
+            if (panelDepth.Value != value)
             {
-                panelDepth.Value = text;
+                panelDepth.Value = value;
             }
-            if (panelDepthSlider.Value != text)
+            if (panelDepthSlider.Value != value)
             {
-                panelDepthSlider.Value = text;
+                panelDepthSlider.Value = value;
             }
 
             return base.OnRun(args);
