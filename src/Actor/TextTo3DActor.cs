@@ -346,11 +346,11 @@ namespace TextTo3D.Actor
             }
 
             System.Windows.Media.Color color = lightColor.ColorInfo.Argb;
-            // Packs the colour as 0x00RRGGBB with the alpha byte left at zero. R is shifted by 2
-            // << 3 = 16 and G by 1 << 3 = 8. For example, R=255, G=128, B=0 gives 0x00FF8000.
+            // Packs the colour as 0x00RRGGBB with the alpha byte left at zero. For example,
+            // R=255, G=128, B=0 gives 0x00FF8000.
             data.LightColor = 0x00;
-            data.LightColor = (data.LightColor & 0xFF00FFFFu) | ((uint)color.R << (0x02 << 0x03));
-            data.LightColor = (data.LightColor & 0xFFFF00FFu) | ((uint)color.G << (0x01 << 0x03));
+            data.LightColor = (data.LightColor & 0xFF00FFFFu) | ((uint)color.R << 16);
+            data.LightColor = (data.LightColor & 0xFFFF00FFu) | ((uint)color.G << 8);
             data.LightColor = (data.LightColor & 0xFFFFFF00u) | (uint)(color.B);
 
             App.Instance.NativeEngine.SetData(data);
